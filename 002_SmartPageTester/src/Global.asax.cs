@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+
+namespace SmartPageTester
+{
+	public class Global : System.Web.HttpApplication 
+	{
+		private void Application_Start(Object sender, EventArgs e)
+		{
+		}
+ 
+		private void Application_End(Object sender, EventArgs e)
+		{
+		}
+        
+		private void Application_Error(Object sender, EventArgs e)
+		{
+		}
+
+		private void Session_Start(Object sender, EventArgs e)
+		{
+		}
+ 
+		private void Session_End(Object sender, EventArgs e)
+		{	
+		}
+	}
+}
