@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Xunit;
 
 namespace Tests
@@ -14,6 +15,13 @@ namespace Tests
             Assert.Contains("href=\"Account/Login.aspx\">Log In</a>", page);
             Assert.Contains("href=\"smartpages/CarManager.aspx\">Car manager</a>", page);
             Assert.Contains("href=\"testing/SingletonTester.aspx\">Singleton tester</a>", page);
+        }
+
+        [Fact]
+        public void UserStoreIsNotServed()
+        {
+            var error = Assert.Throws<WebException>(() => new Browser().Get("App_Data/aspnetdb.sqlite"));
+            Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)error.Response).StatusCode);
         }
 
         [Fact]
