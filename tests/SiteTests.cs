@@ -35,17 +35,20 @@ namespace Tests
             Assert.Contains(">" + user + "</span>", browser.Page);
 
             var again = new Browser();
-            again.Get("Account/Register.aspx");
+            again.Get("Account/Register.aspx?ReturnUrl=http%3a%2f%2fexample.org%2f");
             again.Post("UserName", user, "Email", user + "@example.org", "Password", "secret1!", "ConfirmPassword", "secret1!", "StepNextButtonButton", "Create User");
             Assert.EndsWith("/Account/Register.aspx", again.Url.AbsolutePath);
             Assert.DoesNotContain("Welcome", again.Page);
+            again.Post("UserName", user + "b", "Email", user + "b@example.org", "Password", "secret1!", "ConfirmPassword", "secret1!", "StepNextButtonButton", "Create User");
+            Assert.Equal("/", again.Url.AbsolutePath);
 
             browser.Post("__EVENTTARGET", browser.Name("HeadLoginStatus$ctl00"));
             Assert.Contains(">Log In</a>", browser.Page);
-            browser.Get("Account/Login.aspx");
+            browser.Get("Account/Login.aspx?ReturnUrl=http%3a%2f%2fexample.org%2f");
             browser.Post("UserName", user, "Password", "wrong1!", "LoginButton", "Log In");
             Assert.DoesNotContain("Welcome", browser.Page);
             browser.Post("UserName", user, "Password", "secret1!", "LoginButton", "Log In");
+            Assert.Equal("/Default.aspx", browser.Url.AbsolutePath);
             Assert.Contains(">" + user + "</span>", browser.Page);
 
             browser.Get("Account/ChangePassword.aspx");

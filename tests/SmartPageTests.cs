@@ -1,4 +1,5 @@
 using System;
+using System.Web.UI.WebControls;
 using EldeLin;
 using Xunit;
 
@@ -8,6 +9,17 @@ namespace Tests
     {
         private class TestPage : SmartPage
         {
+            public Literal Text = new Literal();
+            public string Value;
+        }
+
+        // Stands for the class that ASP.NET builds from a page's markup on top of the user's class.
+        private class BuiltPage : TestPage
+        {
+            public void RaiseLoad()
+            {
+                OnLoad(EventArgs.Empty);
+            }
         }
 
         [Fact]
@@ -28,6 +40,18 @@ namespace Tests
             Assert.Contains("<td>Volvo</td><td>V70</td><td>D5</td><td>185</td><td>20000</td>", page);
             Assert.True(page.IndexOf("<td>Volvo</td>") < page.IndexOf("<td>Audi</td><td>A4</td><td>TDI</td><td>150</td><td>30000</td>"));
             Assert.DoesNotContain("value=\"Audi\"", page);
+        }
+
+        [Fact]
+        public void PostBackTakesTheFieldsButKeepsItsOwnControls()
+        {
+            var first = new BuiltPage { Value = "kept" };
+            first.RaiseLoad();
+            var next = new BuiltPage { SessionId = first.SessionId };
+            var live = next.Text;
+            next.RaiseLoad();
+            Assert.Equal("kept", next.Value);
+            Assert.Same(live, next.Text);
         }
 
         [Fact]

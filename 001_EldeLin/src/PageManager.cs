@@ -7,6 +7,7 @@ namespace EldeLin
     internal class PageManager
     {
         static private PageManager manager;
+        static private readonly object instanceLock = new object();
         private readonly Dictionary<Guid, SmartPage> pages;
         private readonly PageCollector collector;
         private readonly object syncRoot = new object();
@@ -20,9 +21,10 @@ namespace EldeLin
 
         public static PageManager GetInstance()
         {
-            // Not locked, so two first calls at once can each build a manager and start their own
-            // collector thread.
-            return manager ?? (manager = new PageManager());
+            lock (instanceLock)
+            {
+                return manager ?? (manager = new PageManager());
+            }
         }
 
         public void SignInPage(SmartPage page)

@@ -82,7 +82,7 @@ namespace EldeLin
                 var value = field.GetValue(page);
                 // Controls are rebuilt on each request and Page or SmartPage fields carry
                 // per-request state, so copying them over would replace the live ones.
-                if (value is WebControl || value is Page || field.DeclaringType == typeof(Page) || field.DeclaringType == typeof(SmartPage))
+                if (value is Control || value is Page || field.DeclaringType == typeof(Page) || field.DeclaringType == typeof(SmartPage))
                 {
                     continue;
                 }

@@ -15,5 +15,15 @@ namespace SmartPageTester.Account
         {
             RegisterHyperLink.NavigateUrl = "Register.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Request.QueryString["ReturnUrl"]);
         }
+
+        protected void LoginUser_LoggedIn(object sender, EventArgs e)
+        {
+            string returnUrl = Request.QueryString["ReturnUrl"];
+            // Mono's Login control follows any ReturnUrl; one that leaves this site goes home instead.
+            if (returnUrl != null && !(returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\")))
+            {
+                Response.Redirect(FormsAuthentication.DefaultUrl);
+            }
+        }
     }
 }

@@ -13,7 +13,12 @@ namespace SmartPageTester.Account
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            RegisterUser.ContinueDestinationPageUrl = Request.QueryString["ReturnUrl"];
+            string returnUrl = Request.QueryString["ReturnUrl"];
+            // Only a path on this site is followed, so a link cannot send a new user to another site.
+            if (returnUrl != null && returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\"))
+            {
+                RegisterUser.ContinueDestinationPageUrl = returnUrl;
+            }
         }
 
         protected void RegisterUser_CreatedUser(object sender, EventArgs e)

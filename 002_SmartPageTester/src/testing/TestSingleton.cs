@@ -8,6 +8,7 @@ namespace SmartPageTester.testing
     {
 
         private static TestSingleton singleton;
+        private static readonly object syncRoot = new object();
 
         private List<string> values;
 
@@ -18,24 +19,33 @@ namespace SmartPageTester.testing
 
         public static TestSingleton GetIn()
         {
-            if(singleton == null)
+            lock(syncRoot)
             {
-                singleton = new TestSingleton();
+                if(singleton == null)
+                {
+                    singleton = new TestSingleton();
+                }
+                return singleton;
             }
-            return singleton;
         }
 
         public void AddValue(string value)
         {
-            values.Add(value);
+            lock(syncRoot)
+            {
+                values.Add(value);
+            }
         }
 
         public override string ToString()
         {
             StringBuilder builder = new StringBuilder();
-            foreach(string value in values)
+            lock(syncRoot)
             {
-                builder.AppendLine(HttpUtility.HtmlEncode(value) + "<br/>");
+                foreach(string value in values)
+                {
+                    builder.AppendLine(HttpUtility.HtmlEncode(value) + "<br/>");
+                }
             }
             return builder.ToString();
         }
