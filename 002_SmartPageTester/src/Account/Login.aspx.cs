@@ -20,7 +20,7 @@ namespace SmartPageTester.Account
         {
             string returnUrl = Request.QueryString["ReturnUrl"];
             // Mono's Login control follows any ReturnUrl; one that leaves this site goes home instead.
-            if (returnUrl != null && !(returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\")))
+            if (returnUrl != null && !Register.IsLocalUrl(returnUrl))
             {
                 Response.Redirect(FormsAuthentication.DefaultUrl);
             }

@@ -15,10 +15,16 @@ namespace SmartPageTester.Account
         {
             string returnUrl = Request.QueryString["ReturnUrl"];
             // Only a path on this site is followed, so a link cannot send a new user to another site.
-            if (returnUrl != null && returnUrl.StartsWith("/") && !returnUrl.StartsWith("//") && !returnUrl.StartsWith("/\\"))
+            if (IsLocalUrl(returnUrl))
             {
                 RegisterUser.ContinueDestinationPageUrl = returnUrl;
             }
+        }
+
+        // A path on this site: it starts with one slash, not with "//" or "/\", which browsers take as another host.
+        internal static bool IsLocalUrl(string url)
+        {
+            return url != null && url.StartsWith("/") && !url.StartsWith("//") && !url.StartsWith("/\\");
         }
 
         protected void RegisterUser_CreatedUser(object sender, EventArgs e)
