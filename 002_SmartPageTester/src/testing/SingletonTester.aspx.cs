@@ -17,7 +17,7 @@ namespace SmartPageTester.testing
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            tester = TestSingleton.GetIn();
+            tester = TestSingleton.GetInstance();
 
             htmlOutput.Text = tester.ToString();
 

@@ -17,7 +17,7 @@ namespace SmartPageTester.testing
             values = new List<string>();
         }
 
-        public static TestSingleton GetIn()
+        public static TestSingleton GetInstance()
         {
             lock(syncRoot)
             {
