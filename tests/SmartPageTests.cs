@@ -63,9 +63,9 @@ namespace Tests
             manager.SignInPage(expired);
             manager.SignInPage(live);
             manager.CleanPages();
-            Assert.Null(manager.Loadpage(expired.SessionId));
-            Assert.Same(live, manager.Loadpage(live.SessionId));
-            Assert.Null(manager.Loadpage(Guid.NewGuid()));
+            Assert.Null(manager.LoadPage(expired.SessionId));
+            Assert.Same(live, manager.LoadPage(live.SessionId));
+            Assert.Null(manager.LoadPage(Guid.NewGuid()));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace EldeLin
             }
         }
 
-        public SmartPage Loadpage(Guid id)
+        public SmartPage LoadPage(Guid id)
         {
             lock (syncRoot)
             {

@@ -59,7 +59,7 @@ namespace EldeLin
 
         private void LoadPage()
         {
-            var currentSmartPage = manager.Loadpage(SessionId);
+            var currentSmartPage = manager.LoadPage(SessionId);
             if (currentSmartPage == null)
             {
                 // The cached page has expired or was never stored, so a fresh id is issued and
