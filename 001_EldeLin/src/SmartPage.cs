@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Web.UI;
-using System.Web.UI.WebControls;
 using EldeLin.Properties;
 
 namespace EldeLin
@@ -82,7 +81,7 @@ namespace EldeLin
                 var value = field.GetValue(page);
                 // Controls are rebuilt on each request and Page or SmartPage fields carry
                 // per-request state, so copying them over would replace the live ones.
-                if (value is Control || value is Page || field.DeclaringType == typeof(Page) || field.DeclaringType == typeof(SmartPage))
+                if (value is Control || field.DeclaringType == typeof(Page) || field.DeclaringType == typeof(SmartPage))
                 {
                     continue;
                 }
